@@ -413,13 +413,11 @@ public class GameControl : MonoBehaviour
                                 if (gunItemloaded.gameObject.transform.childCount >= 4)
                                 {
                                     // A Sight with a fourth child gets the same second material as
-                                    // its third child. Only then is the shared index advanced, so
-                                    // a Sight with exactly three children leaves the index in
-                                    // place for the next part.
+                                    // its third child. Save wrote one entry for the Sight either
+                                    // way, so the shared index is advanced once, below.
                                     gunItemloaded.gameObject.transform.GetChild(3).GetComponent<Renderer>().material =
                                         (Material)Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
                                     //wired
-                                    loadedItemSecondMatIndex++;
 
                                     if (gunType.Equals("Deto"))
                                     {
@@ -429,6 +427,7 @@ public class GameControl : MonoBehaviour
                                         gunItemloaded.gameObject.transform.GetChild(3).transform.localPosition = new Vector3(-4.115f, 0, 0);
                                     }
                                 }
+                                loadedItemSecondMatIndex++;
                             }
 
                             if (gunType.Equals("Deto"))

@@ -483,8 +483,8 @@ public class GunSelection : MonoBehaviour
 					if (gunSelectItem.gameObject.transform.childCount >= 4)
 					{
 						gunSelectItem.gameObject.transform.GetChild (3).GetComponent<Renderer> ().material = Resources.Load ("Materials/" + tempSecondMat [n], typeof(Material)) as Material;	
-						n++;
 					}
+					n++;
 				}
 
 				// Checking Plugs so each plug s material child 2 can has new more than one material
@@ -495,7 +495,7 @@ public class GunSelection : MonoBehaviour
 				}
 
 				// Checking RailItem 
-				if (gunSelectItem.tag.Equals ("RailItem") && gunSelectItem.gameObject.transform.childCount >= 2)
+				if (gunSelectItem.tag.Equals ("RailItem") && gunSelectItem.gameObject.transform.childCount >= 3)
 				{
 					gunSelectItem.gameObject.transform.GetChild (2).GetComponent<Renderer> ().material = Resources.Load ("Materials/" + tempSecondMat [n], typeof(Material)) as Material;	
 					n++;

@@ -116,4 +116,25 @@ public class SaveTests : SceneTest
 		Assert.Equal("1911 Combat Master", Text("UI_GunName"));
 		Assert.False(GameObject.Find("B_Start").GetComponent<Button>().interactable);
 	}
+
+	[Fact]
+	public void ARailItemAfterASightWithOneGlowComesBackWithItsOwnSecondFinish()
+	{
+		Pick("Sight");
+		Tap(Script<customize>().loadNext);
+		Tap(Script<customize>().Change_Mat_Emi_Red);
+		Pick("RailItem");
+		Tap(Script<customize>().loadNext);
+		Tap(Script<customize>().Change_M_Metal_Gold);
+		Tap(Saves.LoadExisting);
+		Tap(Saves.Save);
+		scene.Wait(4);
+		Tap(Saves.ClosingSaveMode);
+		Tap(Script<GunSelection>().DesactivatingAppScripts);
+
+		Tap(Script<GunSelection>().loadPrevGun);
+		Assert.Equal("Custom 1911 Saveguard 1", Text("UI_GunName"));
+		Assert.Equal(new[] { "M_Metal_SeaGrey_Matt", "M_Metal_SeaGrey_Matt", "Mat_Emi_Red" }, Finishes(Part("Sight")));
+		Assert.Equal(new[] { "M_Metal_Gold", "M_Metal_Chrome", "M_Metal_Gold" }, Finishes(Part("RailItem")));
+	}
 }
