@@ -164,8 +164,8 @@ public class GunSelection : MonoBehaviour
 
 	void Swipe()
 	{
-		currSwipeTouch = Input.GetTouch(0).position;
-		lastSwipeTouch = currSwipeTouch - Input.GetTouch(0).deltaPosition;
+		currSwipeTouch = Input.GetTouch(currTouchScreen).position;
+		lastSwipeTouch = currSwipeTouch - Input.GetTouch(currTouchScreen).deltaPosition;
 
 		swipeLeftMax = false;
 		swipeRightMax = false;
@@ -193,6 +193,8 @@ public class GunSelection : MonoBehaviour
 	{	
 		// Move old Gun out
 		go1911.transform.position = new Vector3 (-200, 7, -5);
+		swipeLeftMax = false;
+		swipeRightMax = false;
 
 		// Destroy all parts
 		foreach (Transform child in gameObject.transform)
@@ -298,6 +300,8 @@ public class GunSelection : MonoBehaviour
 	{	
 		// Move old Gun out
 		go1911.transform.position = new Vector3 (200, 7, -5);
+		swipeLeftMax = false;
+		swipeRightMax = false;
 
 		// Destroy all parts
 		foreach (Transform child in gameObject.transform)

@@ -67,6 +67,12 @@ public class CarouselTests : SceneTest
 
 		Swipe(1000, 700);
 		Assert.Equal("1911 Tactical", Text("UI_GunName"));
+		// A quick tap after the swipe loads no further gun.
+		scene.Touch((500, 500, TouchPhase.Began));
+		scene.Frame();
+		scene.Touch((500, 500, TouchPhase.Ended));
+		scene.Frame();
+		Assert.Equal("1911 Tactical", Text("UI_GunName"));
 		Swipe(700, 1000);
 		Assert.Equal("Colt 1911 A1", Text("UI_GunName"));
 		Swipe(700, 1000);
