@@ -31,18 +31,18 @@ public class LightSetup : MonoBehaviour
 				sunSlider.value = 250;
 				activate360SunLight = false;
 			}
-			// Moves 150 units per second toward 350, rounded each frame and clamped so it cannot
-			// pass 350.
+			// Moves 150 units per second toward 350, rounded toward 350 each frame (so a step under
+			// half a unit still moves it) and clamped so it cannot pass 350.
 			if(sunSlider.value > 350f){
 				sunSlider.value -= Time.deltaTime * 150;
-				sunSlider.value = Mathf.RoundToInt(sunSlider.value);
+				sunSlider.value = Mathf.FloorToInt(sunSlider.value);
 				if(sunSlider.value < 350){
 					sunSlider.value = 350;
 				}
 			}
 			else if(sunSlider.value < 350){
 				sunSlider.value += Time.deltaTime * 150;
-				sunSlider.value = Mathf.RoundToInt(sunSlider.value);
+				sunSlider.value = Mathf.CeilToInt(sunSlider.value);
 				if(sunSlider.value > 350){
 					sunSlider.value = 350;
 				}

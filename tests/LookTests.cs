@@ -35,6 +35,16 @@ public class LookTests : SceneTest
 		Assert.Equal(350, SunSlider.value);
 		Turned(new Vector3(40, 350, 214), Sun);
 		Assert.False(Script<LightSetup>().resetSunLight);
+
+		// At 400 frames a second each step is under half a unit, from either side.
+		foreach (float start in new[] { 340f, 360f })
+		{
+			SunSlider.value = start;
+			Script<LightSetup>().ResetSunLight();
+			for (int i = 0; i < 400; i++)
+				PlayerLoop.Step(1f / 400);
+			Assert.Equal(350, SunSlider.value);
+		}
 	}
 
 	[Fact]

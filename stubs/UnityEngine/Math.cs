@@ -231,6 +231,16 @@ namespace UnityEngine
 			return (int)MathF.Round(f);
 		}
 
+		public static int FloorToInt(float f)
+		{
+			return (int)MathF.Floor(f);
+		}
+
+		public static int CeilToInt(float f)
+		{
+			return (int)MathF.Ceiling(f);
+		}
+
 		internal static string Format(float value)
 		{
 			return (MathF.Abs(value) < 0.005f ? 0 : value).ToString("F2", CultureInfo.InvariantCulture);
