@@ -79,7 +79,6 @@ public class Scene
 			typeof(MenuManager).GetField("menuMat_" + i).SetValue(menuManager, Panel<MenuMat>("Menu_Mat_" + i, "IsMatOpen"));
 		RatingControl rating = Panel<RatingControl>("Menu_Rating", null);
 		scripts["RatingControl"] = rating;
-		Closed(rating.GetComponent<CanvasGroup>());
 		GameObject saveMenu = new GameObject("Menu_Save");
 		Closed(saveMenu.AddComponent<CanvasGroup>());
 		Script<RenderControl>(new GameObject("RenderControl"));

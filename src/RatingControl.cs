@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class RatingControl : MonoBehaviour
@@ -13,6 +14,7 @@ public class RatingControl : MonoBehaviour
 		_canvasGroup = GetComponent<CanvasGroup> ();
 		// Hidden and inert until ShowRating decides to reveal it.
 		_canvasGroup.alpha = 0;
+		_canvasGroup.blocksRaycasts = _canvasGroup.interactable = false;
 		var rectTransform = GetComponent<RectTransform> ();
 		rectTransform.offsetMin = rectTransform.offsetMax = new Vector2 (0, 0);
 	}
@@ -54,12 +56,13 @@ public class RatingControl : MonoBehaviour
 	void SetStartDate()     
 	{
 		if(PlayerPrefs.HasKey("DateInitialized"))
-			startDate = Convert.ToDateTime(PlayerPrefs.GetString("DateInitialized"));
+			startDate = Convert.ToDateTime(PlayerPrefs.GetString("DateInitialized"), CultureInfo.InvariantCulture);
 		else
 		{
 			startDate = DateTime.Now;
-			// Written with ToString and read back with Convert.ToDateTime.
-			PlayerPrefs.SetString("DateInitialized", startDate.ToString());
+			// Written with ToString and read back with Convert.ToDateTime, both in the invariant
+			// culture, so a change of the device's language or region still reads it.
+			PlayerPrefs.SetString("DateInitialized", startDate.ToString(CultureInfo.InvariantCulture));
 		}
 	}
 	
@@ -111,7 +114,7 @@ public class RatingControl : MonoBehaviour
 		// Restarts the day count. Moving launchCount past 4 stops the launch rule from matching
 		// again.
 		startDate = DateTime.Now;
-		PlayerPrefs.SetString("DateInitialized", startDate.ToString());
+		PlayerPrefs.SetString("DateInitialized", startDate.ToString(CultureInfo.InvariantCulture));
 		if(launchCount == 4)
 			launchCount++;
 		CloseRatingMenu();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +20,7 @@ public class RatingTests : SceneTest
 
 	static void StartedDaysAgo(double days)
 	{
-		PlayerPrefs.SetString("DateInitialized", DateTime.Now.AddDays(-days).ToString());
+		PlayerPrefs.SetString("DateInitialized", DateTime.Now.AddDays(-days).ToString(CultureInfo.InvariantCulture));
 	}
 
 	[Fact]
@@ -65,6 +66,24 @@ public class RatingTests : SceneTest
 		StartedDaysAgo(3);
 		Launch();
 		Assert.True(Prompted);
+	}
+
+	[Fact]
+	public void ADayCountStartedInOneLanguageReadsTheSameInAnother()
+	{
+		CultureInfo language = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+			Tap(Script<RatingControl>().ActivateRating);
+			CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+			Launch();
+			Assert.False(Prompted);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = language;
+		}
 	}
 
 	[Fact]
