@@ -38,6 +38,6 @@ public class ShareTests : SceneTest
 		ControlsShown(true);
 		string picture = Assert.Single(Directory.GetFiles(dataPath, "*.png"));
 		Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, File.ReadAllBytes(picture).Take(4));
-		Assert.Contains("startActivity: chooser \"***Share your 1911 Custom Build to...\", action android.content.Intent.ACTION_SEND, type image/jpeg, stream file://" + picture, Output);
+		Assert.Contains("startActivity: chooser \"***Share your 1911 Custom Build to...\", action android.content.Intent.ACTION_SEND, type image/png, stream file://" + picture, Output);
 	}
 }
