@@ -637,7 +637,7 @@ public class GunSelection : MonoBehaviour
 
 	void CheckSight()
 	{		
-		if (whatSlide.transform.childCount >= 3)
+		if (whatSlide.transform.childCount >= 4)
 		{
 			if (gunSelectionListC.sightCut1.Contains (whatSight.name)) 
 			{

@@ -1068,7 +1068,7 @@ public class customize : MonoBehaviour {
 		// RESIZE SIGHT ON NEXT ITEM LOAD
 		if(currentItemTag.Equals("Sight"))
 		{
-			if(GameObject.FindGameObjectWithTag("Slide").gameObject.transform.childCount >= 3)
+			if(GameObject.FindGameObjectWithTag("Slide").gameObject.transform.childCount >= 4)
 			{
 				if (listC.sightCut1.Contains(nextItem))
 				{
@@ -1137,7 +1137,7 @@ public class customize : MonoBehaviour {
 		// RESIZE SLIDE ACCORDING TO LAST SIGHT USED
 		if(currentItemTag.Equals("Slide"))
 		{
-			if(gunItem.gameObject.transform.childCount >= 3)
+			if(gunItem.gameObject.transform.childCount >= 4)
 			{
 				if (listC.sightCut1.Contains(GameObject.FindGameObjectWithTag("Sight").name))
 				{
@@ -2625,9 +2625,12 @@ public class customize : MonoBehaviour {
 			// All three cut-out children are switched on first, so CheckMaterial can reach and
 			// recolour each one. CheckSight then turns the two that do not match the fitted sight
 			// back off.
-			gunItem.transform.GetChild (1).gameObject.SetActive (true);
-			gunItem.transform.GetChild (2).gameObject.SetActive (true);
-			gunItem.transform.GetChild (3).gameObject.SetActive (true);
+			if(gunItem.transform.childCount >= 4)
+			{
+				gunItem.transform.GetChild (1).gameObject.SetActive (true);
+				gunItem.transform.GetChild (2).gameObject.SetActive (true);
+				gunItem.transform.GetChild (3).gameObject.SetActive (true);
+			}
 			CheckMaterial();
 			CheckSight();
 		}
