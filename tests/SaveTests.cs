@@ -28,6 +28,16 @@ public class SaveTests : SceneTest
 		return scene.gun.GetComponentsInChildren<Renderer>().All(piece => piece.enabled);
 	}
 
+	void SaveInSlot2AndGoBackToTheCarousel()
+	{
+		Tap(Saves.LoadExisting);
+		Tap(Saves.loadNextSave);
+		Tap(Saves.Save);
+		scene.Wait(4);
+		Tap(Saves.ClosingSaveMode);
+		Tap(Script<GunSelection>().DesactivatingAppScripts);
+	}
+
 	[Fact]
 	public void SaveWritesTheSlotAndTypesItsTwoMessagesAndThePreviewShowsTheSlot()
 	{
@@ -88,12 +98,7 @@ public class SaveTests : SceneTest
 		Pick("Slide");
 		Tap(Script<customize>().Change_M_Metal_Gold);
 		string[] parts = scene.gun.transform.Cast<Transform>().Select(part => part.name + " " + part.tag).ToArray();
-		Tap(Saves.LoadExisting);
-		Tap(Saves.loadNextSave);
-		Tap(Saves.Save);
-		scene.Wait(4);
-		Tap(Saves.ClosingSaveMode);
-		Tap(Script<GunSelection>().DesactivatingAppScripts);
+		SaveInSlot2AndGoBackToTheCarousel();
 
 		GunSelection carousel = Script<GunSelection>();
 		for (int i = 0; i < 4; i++)
@@ -126,14 +131,10 @@ public class SaveTests : SceneTest
 		Pick("RailItem");
 		Tap(Script<customize>().loadNext);
 		Tap(Script<customize>().Change_M_Metal_Gold);
-		Tap(Saves.LoadExisting);
-		Tap(Saves.Save);
-		scene.Wait(4);
-		Tap(Saves.ClosingSaveMode);
-		Tap(Script<GunSelection>().DesactivatingAppScripts);
+		SaveInSlot2AndGoBackToTheCarousel();
 
 		Tap(Script<GunSelection>().loadPrevGun);
-		Assert.Equal("Custom 1911 Saveguard 1", Text("UI_GunName"));
+		Assert.Equal("Custom 1911 Saveguard 2", Text("UI_GunName"));
 		Assert.Equal(new[] { "M_Metal_SeaGrey_Matt", "M_Metal_SeaGrey_Matt", "Mat_Emi_Red" }, Finishes(Part("Sight")));
 		Assert.Equal(new[] { "M_Metal_Gold", "M_Metal_Chrome", "M_Metal_Gold" }, Finishes(Part("RailItem")));
 	}
