@@ -48,7 +48,7 @@ public class customize : MonoBehaviour {
 	/// bbushingreset and bExtreset record that a compatibility rule swapped out or removed a part.
 	/// The next variant step uses them to put back the part the user had before.
 	/// </summary>
-	bool isolateState, spriteLocateState, defaultMatApplied, bbushingreset, bExtreset;
+	bool isolateState, spriteLocateState, bbushingreset, bExtreset;
   
 	Material  M_Metal_2Tones, M_Metal_2Tones_Matt, M_Metal_2TonesDarkGrey, M_Metal_2TonesTan_matt, 
 	M_Metal_2TonesTaupe_Matt, M_Metal_Anthracite, M_Metal_Anthracite_Matt, M_Metal_Black, M_Metal_Black_Matt,
@@ -776,20 +776,20 @@ public class customize : MonoBehaviour {
 
 		// The index comes from the text after the first underscore. A prefix that itself contains
 		// '_' would break this parse.
-		string[] name = nextItem.Split('_');
-		int num = int.Parse(name[1]);
+		string[] nameParts = nextItem.Split('_');
+		int num = int.Parse(nameParts[1]);
 		num++;
-		nextItem = name[0] + "_" + num.ToString();
+		nextItem = nameParts[0] + "_" + num.ToString();
 		UI_itemNum.text = num.ToString();
 		// Probing the asset is how the end of the range is found. Variant indices must be
 		// contiguous from 0, or every variant after a gap can never be reached.
 		if(Resources.Load("Models/" + nextItem, typeof(GameObject))== null)
 		{
-			nextItem = name[0] + "_" + "0";
+			nextItem = nameParts[0] + "_" + "0";
 			UI_itemNum.text = "0";
 		}
 		// CHECKS FOR GRIPSL AND PREFORMS NEEDED OPERATIONS BEFORE LOADING NEXT ITEM
-		if(name[0].Equals("1911GripsL") || name[0].Equals("1911DSGripsL"))
+		if(nameParts[0].Equals("1911GripsL") || nameParts[0].Equals("1911DSGripsL"))
 		{
 			
 			if(listC.gripsWood.Contains(nextItem))
@@ -838,13 +838,13 @@ public class customize : MonoBehaviour {
 				// The twin advances by its own index and wraps on its own. It normally stays in
 				// step with the primary half only because both families have the same number of
 				// variants.
-				string[] name2 = nextItem2.Split('_');
-				int num2 = int.Parse(name2[1]);
+				string[] nameParts2 = nextItem2.Split('_');
+				int num2 = int.Parse(nameParts2[1]);
 				num2++;
-				nextItem2 = name2[0] + "_" + num2.ToString();
+				nextItem2 = nameParts2[0] + "_" + num2.ToString();
 				if(Resources.Load("Models/" + nextItem2, typeof(GameObject))== null)
 				{
-					nextItem2 = name2[0] + "_" + "0";
+					nextItem2 = nameParts2[0] + "_" + "0";
 				}
 				gunItem2 = Instantiate (Resources.Load ("Models/" + nextItem2, typeof(GameObject)),
 				                         gun1911.transform.position, gun1911.transform.rotation) as GameObject;
@@ -914,11 +914,8 @@ public class customize : MonoBehaviour {
 			}
 		}
 
-		string[] name = nextItem.Split('_');
-		int num = int.Parse(name[1]);
-		// num2 is not used for the twin's index: the twin is re-derived from the primary half
-		// below.
-		int num2 = num;
+		string[] nameParts = nextItem.Split('_');
+		int num = int.Parse(nameParts[1]);
 
 		if(num == 0)
 		{
@@ -929,21 +926,19 @@ public class customize : MonoBehaviour {
 			{
 				// An empty-slot family has no _0 asset, so the probe starts at 1. Starting at 0
 				// would end the loop at once and leave prevList empty.
-				nextItem = name[0] + "_" + (num + 1).ToString(); // Important to avoid asset loading error for item0
+				nextItem = nameParts[0] + "_" + (num + 1).ToString(); // Important to avoid asset loading error for item0
 			}
 
-			int i = 0;
 			// The probe stops at the first missing index. If index 0 of a normal family has no
 			// asset, prevList stays empty and the indexing below throws.
 			while(Resources.Load("Models/" + nextItem, typeof(GameObject)))
 			{
 				prevList.Add(nextItem);
 
-				string[] name2 = nextItem.Split('_');
-				valueP = int.Parse(name2[1]);
+				string[] probeParts = nextItem.Split('_');
+				valueP = int.Parse(probeParts[1]);
 				valueP++;
-				nextItem = name2[0] + "_" + valueP.ToString();
-				i++;
+				nextItem = probeParts[0] + "_" + valueP.ToString();
 
 			}
 			nextItem = prevList[prevList.Count - 1];
@@ -956,13 +951,12 @@ public class customize : MonoBehaviour {
 		else
 		{
 			num--;
-			num2--;
-			nextItem = name[0] + "_" + num.ToString();
+			nextItem = nameParts[0] + "_" + num.ToString();
 			UI_itemNum.text = num.ToString();
 		}
 
 		// CHECKS FOR GRIPSL AND PREFORMS NEEDED OPERATIONS BEFORE LOADING NEXT ITEM
-		if(name[0].Equals("1911GripsL") || name[0].Equals("1911DSGripsL"))
+		if(nameParts[0].Equals("1911GripsL") || nameParts[0].Equals("1911DSGripsL"))
 		{
 
 			if(listC.gripsWood.Contains(nextItem))
@@ -1004,13 +998,13 @@ public class customize : MonoBehaviour {
 
 			if(nextItem2 != "Empty")
 			{
-				string[] name2 = nextItem2.Split('_');
+				string[] nameParts2 = nextItem2.Split('_');
 				// Unlike loadNext, the twin takes the primary half's index, so both halves always
 				// stay paired after a backward step. The twin family must therefore have an asset
 				// at every index the primary family has.
-				string[] name4 = nextItem.Split('_');
-				num2 = int.Parse(name4[1]);
-				nextItem2 = name2[0] + "_" + num2.ToString();
+				string[] loadedParts = nextItem.Split('_');
+				int num2 = int.Parse(loadedParts[1]);
+				nextItem2 = nameParts2[0] + "_" + num2.ToString();
 				gunItem2 = Instantiate (Resources.Load ("Models/" + nextItem2, typeof(GameObject)),
 				                         gun1911.transform.position, gun1911.transform.rotation) as GameObject;
 				gunItem2.tag = tagItem2;
