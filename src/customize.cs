@@ -409,10 +409,10 @@ public class customize : MonoBehaviour {
 			}
 			gunItem = GameObject.FindGameObjectWithTag ("BarrelBushing");
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (16.4f, 0, -4.2f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -424,10 +424,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("GripSafety").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (-9.6f, 0, -0.5f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -439,7 +439,7 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("GripsL").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			// Grips come in left and right halves. Both halves step through variants together, and
 			// the right half is found by its own tag.
@@ -449,7 +449,7 @@ public class customize : MonoBehaviour {
 			tagItem2 = "GripsR";
 
 			spritePosition = new Vector3 (-5.2f, 2f, 5.5f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -461,10 +461,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Hammer").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (-8.133f, 0, -4.2f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -476,10 +476,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("HoussingSpring").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (-8.13f, 0, 5);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -501,10 +501,10 @@ public class customize : MonoBehaviour {
 
 			gunItem = GameObject.FindGameObjectWithTag ("Barrel");
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (16.65f, 0, -3.9f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -516,10 +516,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Mag").name;
 			gunItem = GameObject.FindGameObjectWithTag ("Mag");
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (-7.2f, 0, 11.4f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -531,10 +531,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("MagCatch").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (-1.225f, 1.2f, 2.255f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -546,10 +546,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Plug").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (16.4f, 0f, -1.6f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -561,10 +561,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Receiver").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (4.2f, 0, -1);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -576,10 +576,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("SafetyCatch").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (-6, 1.5f, -1.25f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -591,7 +591,7 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("ScrewsL").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			nextItem2 = GameObject.FindGameObjectWithTag ("ScrewsR").name;
 			gunItem2 = GameObject.Find (nextItem2);
@@ -599,7 +599,7 @@ public class customize : MonoBehaviour {
 			tagItem2 = "ScrewsR";
 
 			spritePosition = new Vector3 (-3.65f, 2, 0.27f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -611,10 +611,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Sight").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (14.7f, 0f, -5);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -626,10 +626,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Slide").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (5, 0, -4.5f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -641,10 +641,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("SlideStop").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (2.52f, 1.45f, -0.65f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -656,10 +656,10 @@ public class customize : MonoBehaviour {
 			nextItem = GameObject.FindGameObjectWithTag ("Trigger").name;
 			gunItem = GameObject.Find (nextItem);
 			gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-			currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+			currentItemMaterial = gunItemMesh.sharedMaterial;
 
 			spritePosition = new Vector3 (0.4f, 0, 0.7f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 
 			break;
 
@@ -686,11 +686,11 @@ public class customize : MonoBehaviour {
 				nextItem = GameObject.FindGameObjectWithTag ("BarrelExtension").name;
 				gunItem = GameObject.Find (nextItem);
 				gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-				currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+				currentItemMaterial = gunItemMesh.sharedMaterial;
 			}
 			
 			spritePosition = new Vector3 (22f, 0, -4);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 			
 			break;
 			
@@ -711,11 +711,11 @@ public class customize : MonoBehaviour {
 				nextItem = GameObject.FindGameObjectWithTag ("RailItem").name;
 				gunItem = GameObject.Find (nextItem);
 				gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-				currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+				currentItemMaterial = gunItemMesh.sharedMaterial;
 			}
 			
 			spritePosition = new Vector3 (11, 0, .2f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 			
 			break;
 			
@@ -736,11 +736,11 @@ public class customize : MonoBehaviour {
 				nextItem = GameObject.FindGameObjectWithTag ("Markings").name;
 				gunItem = GameObject.Find (nextItem);
 				gunItemMesh = gunItem.gameObject.GetComponentInChildren<MeshRenderer> ();
-				currentItemMaterial = gunItemMesh.GetComponent<Renderer> ().sharedMaterial;
+				currentItemMaterial = gunItemMesh.sharedMaterial;
 			}
 			
 			spritePosition = new Vector3 (4.2f, 1.5f, -3.5f);
-			ui_spriteLocate.transform.localPosition = new Vector3 (spritePosition.x, spritePosition.y, spritePosition.z);
+			ui_spriteLocate.transform.localPosition = spritePosition;
 			
 			break;
 			
