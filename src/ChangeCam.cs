@@ -129,7 +129,6 @@ public class ChangeCam : MonoBehaviour {
 				}
 
 			} else {
-				// Code Start 			
 				if (Input.GetTouch (0).phase == TouchPhase.Began) {					
 					Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(0).position);
 
@@ -159,12 +158,6 @@ public class ChangeCam : MonoBehaviour {
 						if (Input.GetTouch (i).phase == TouchPhase.Stationary) {							
 							OnTouchStayedAnywhere ();
 						}
-
-
-						// currTouch is static, so it is shared by every ChangeCam instance.
-						currTouch = i;
-						if (Input.GetTouch (i).phase == TouchPhase.Ended) {
-						}
 					}
 				}
 			}
@@ -174,10 +167,8 @@ public class ChangeCam : MonoBehaviour {
 			closeExplode ();
 			float speed = camSpeed * Time.deltaTime;
 			float speedR = camSpeedR * Time.deltaTime;
-			Vector3 pos = position;
-			Quaternion ang = angle;
-			transform.position = Vector3.Lerp(transform.position,pos,speed);
-			transform.rotation = Quaternion.Lerp (transform.rotation, ang, speedR);
+			transform.position = Vector3.Lerp(transform.position,position,speed);
+			transform.rotation = Quaternion.Lerp (transform.rotation, angle, speedR);
             
 		}
 	}
@@ -385,27 +376,27 @@ public class ChangeCam : MonoBehaviour {
 	public void gunInfo(){
 		// Originals are captured only while the slide does not already show the compatibility
 		// material. A second call then won't store the tint as the original.
-		if (GameObject.FindGameObjectWithTag ("Slide").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().sharedMaterial != Mat_GunInfo) {
-			Mat_currentGunInfo = GameObject.FindGameObjectWithTag ("Slide").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().sharedMaterial;
-			Mat_currentGunInfo2 = GameObject.FindGameObjectWithTag ("Receiver").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().sharedMaterial;
-			Mat_currentGunInfo3 = GameObject.FindGameObjectWithTag ("GripsL").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().sharedMaterial;
+		if (GameObject.FindGameObjectWithTag ("Slide").gameObject.GetComponentInChildren<MeshRenderer> ().sharedMaterial != Mat_GunInfo) {
+			Mat_currentGunInfo = GameObject.FindGameObjectWithTag ("Slide").gameObject.GetComponentInChildren<MeshRenderer> ().sharedMaterial;
+			Mat_currentGunInfo2 = GameObject.FindGameObjectWithTag ("Receiver").gameObject.GetComponentInChildren<MeshRenderer> ().sharedMaterial;
+			Mat_currentGunInfo3 = GameObject.FindGameObjectWithTag ("GripsL").gameObject.GetComponentInChildren<MeshRenderer> ().sharedMaterial;
 		}
 		// Assigning .material gives each renderer its own material instance. The sharedMaterial
 		// values stored above are what revert restores.
-		GameObject.FindGameObjectWithTag("Slide").gameObject.GetComponentInChildren<MeshRenderer>().GetComponent<Renderer>().material = Mat_GunInfo;
-		GameObject.FindGameObjectWithTag ("Receiver").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().material = Mat_GunInfo;
-		GameObject.FindGameObjectWithTag ("GripsL").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().material = Mat_GunInfo;
-		GameObject.FindGameObjectWithTag ("GripsR").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().material = Mat_GunInfo;
+		GameObject.FindGameObjectWithTag("Slide").gameObject.GetComponentInChildren<MeshRenderer>().material = Mat_GunInfo;
+		GameObject.FindGameObjectWithTag ("Receiver").gameObject.GetComponentInChildren<MeshRenderer> ().material = Mat_GunInfo;
+		GameObject.FindGameObjectWithTag ("GripsL").gameObject.GetComponentInChildren<MeshRenderer> ().material = Mat_GunInfo;
+		GameObject.FindGameObjectWithTag ("GripsR").gameObject.GetComponentInChildren<MeshRenderer> ().material = Mat_GunInfo;
 		if (GameObject.FindGameObjectWithTag ("Markings"))
 			GameObject.FindGameObjectWithTag ("Markings").GetComponentInChildren<Renderer> ().enabled = false;
 	}
 
 	public void gunInfoRevert(){
-		GameObject.FindGameObjectWithTag("Slide").gameObject.GetComponentInChildren<MeshRenderer>().GetComponent<Renderer>().material = Mat_currentGunInfo;
-		GameObject.FindGameObjectWithTag ("Receiver").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().material = Mat_currentGunInfo2;
-		GameObject.FindGameObjectWithTag ("GripsL").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().material = Mat_currentGunInfo3;
+		GameObject.FindGameObjectWithTag("Slide").gameObject.GetComponentInChildren<MeshRenderer>().material = Mat_currentGunInfo;
+		GameObject.FindGameObjectWithTag ("Receiver").gameObject.GetComponentInChildren<MeshRenderer> ().material = Mat_currentGunInfo2;
+		GameObject.FindGameObjectWithTag ("GripsL").gameObject.GetComponentInChildren<MeshRenderer> ().material = Mat_currentGunInfo3;
 		// GripsR is restored with the material captured from GripsL.
-		GameObject.FindGameObjectWithTag ("GripsR").gameObject.GetComponentInChildren<MeshRenderer> ().GetComponent<Renderer> ().material = Mat_currentGunInfo3;
+		GameObject.FindGameObjectWithTag ("GripsR").gameObject.GetComponentInChildren<MeshRenderer> ().material = Mat_currentGunInfo3;
 		if (GameObject.FindGameObjectWithTag ("Markings"))
 			GameObject.FindGameObjectWithTag ("Markings").GetComponentInChildren<Renderer> ().enabled = true;
 		// previousCam is set only by changeCam1. View 1 has no case here, so the camera stays
