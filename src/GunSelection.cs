@@ -18,7 +18,6 @@ public class GunSelection : MonoBehaviour
 
 	// Parts of Gun to be copied on gunself
 	GameObject gunSelectItem;
-	MeshRenderer gunSelectItemMesh;
 		
 	GameObject BarrelBushing1911;
 	GameObject GripSafety1911;
@@ -39,8 +38,6 @@ public class GunSelection : MonoBehaviour
 	GameObject SlideStop1911;
 	GameObject Trigger1911;
 	GameObject Marking1911;
-	GameObject ItemRail;
-	GameObject BarrelExt;
 	
 	// To Check items on gun
 	GameObject whatReceiver;
@@ -457,7 +454,6 @@ public class GunSelection : MonoBehaviour
 		}
 		
 		var i = 0;
-		var m = 0;
 		var n = 0;
 
 		whatSight = null;
@@ -474,7 +470,7 @@ public class GunSelection : MonoBehaviour
 			gunSelectItem.transform.parent = transform; // Past it to gun
 												
 			foreach (Renderer childRenderer in gunSelectItem.GetComponentsInChildren<Renderer>()) // Change 1st material for parent and children
-				childRenderer.material = Resources.Load ("Materials/" + tempMat [m], typeof(Material)) as Material;	
+				childRenderer.material = Resources.Load ("Materials/" + tempMat [i], typeof(Material)) as Material;	
 			
 			// Some items need 2 materials
 			if (n < tempSecondMat.Count && tempSecondMat.Count != 0)
@@ -514,21 +510,21 @@ public class GunSelection : MonoBehaviour
 				
 				if (gunSelectionListC.gripsWoodDia.Contains (gunSelectItem.name)) 
 				{
-					if (tempMat [m] == "Mat_Grips_wood_Brown")
+					if (tempMat [i] == "Mat_Grips_wood_Brown")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Brown", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_CleanDark")
+					else if (tempMat [i] == "Mat_Grips_wood_CleanDark")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_CleanDark", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_CleanLight")
+					else if (tempMat [i] == "Mat_Grips_wood_CleanLight")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Mat_Grips_DiaWood_CleanLight;
-					else if (tempMat [m] == "Mat_Grips_wood_Dark")
+					else if (tempMat [i] == "Mat_Grips_wood_Dark")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Dark", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_DarkPlus")
+					else if (tempMat [i] == "Mat_Grips_wood_DarkPlus")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_DarkPlus", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_Light")
+					else if (tempMat [i] == "Mat_Grips_wood_Light")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Light", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_Red")
+					else if (tempMat [i] == "Mat_Grips_wood_Red")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Red", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_Yellow")
+					else if (tempMat [i] == "Mat_Grips_wood_Yellow")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Yellow", typeof(Material)) as Material;
 				}
 			}
@@ -541,23 +537,23 @@ public class GunSelection : MonoBehaviour
 				
 				if (gunSelectionListC.gripsWoodDia.Contains (gunSelectItem.name)) 
 				{
-					if (tempMat [m] == "Mat_Grips_wood_Brown")
+					if (tempMat [i] == "Mat_Grips_wood_Brown")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Brown", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_CleanDark")
+					else if (tempMat [i] == "Mat_Grips_wood_CleanDark")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_CleanDark", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_CleanLight")
+					else if (tempMat [i] == "Mat_Grips_wood_CleanLight")
 					{
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Mat_Grips_DiaWood_CleanLight;
 					}
-					else if (tempMat [m] == "Mat_Grips_wood_Dark")
+					else if (tempMat [i] == "Mat_Grips_wood_Dark")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Dark", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_DarkPlus")
+					else if (tempMat [i] == "Mat_Grips_wood_DarkPlus")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_DarkPlus", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_Light")
+					else if (tempMat [i] == "Mat_Grips_wood_Light")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Light", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_Red")
+					else if (tempMat [i] == "Mat_Grips_wood_Red")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Red", typeof(Material)) as Material;
-					else if (tempMat [m] == "Mat_Grips_wood_Yellow")
+					else if (tempMat [i] == "Mat_Grips_wood_Yellow")
 						gunSelectItem.gameObject.transform.GetChild (1).GetComponent<Renderer> ().material = Resources.Load ("Materials/Mat_Grips_DiaWood_Yellow", typeof(Material)) as Material;
 				}
 			}
@@ -576,11 +572,11 @@ public class GunSelection : MonoBehaviour
 
 			// Some part of some item move them (like safety catch) to a seperated game object child that has mesh shadow cast off
 			if (gunSelectionListC.castShadowOff.Contains (gunItemSave))
-				gunSelectItem.gameObject.transform.GetChild (gunSelectItem.gameObject.transform.childCount - 1).GetComponentInChildren<MeshRenderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; //As: Off
+				gunSelectItem.gameObject.transform.GetChild (gunSelectItem.gameObject.transform.childCount - 1).GetComponentInChildren<MeshRenderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
 			// Some part of some item move them (like safety catch) to a seperated game object child that has mesh shadow cast off
 			if (gunSelectionListC.cast2ItemShadowOff.Contains (gunItemSave))
-				gunSelectItem.gameObject.transform.GetChild (gunSelectItem.gameObject.transform.childCount - 1).GetComponentInChildren<MeshRenderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; //As: Off
+				gunSelectItem.gameObject.transform.GetChild (gunSelectItem.gameObject.transform.childCount - 1).GetComponentInChildren<MeshRenderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
 			// Check item and keep them into var to check compatibility 
 			if (gunSelectItem.tag.Equals ("Sight")) 
@@ -620,7 +616,6 @@ public class GunSelection : MonoBehaviour
 			}
 
 			i++;
-			m++;
 		}
 		CheckSight ();
 		CheckMagCatch ();
