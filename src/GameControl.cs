@@ -31,16 +31,13 @@ public class GameControl : MonoBehaviour
     GameObject gunItemloaded;
     public GameObject subSaveMenu;
 
-    MeshRenderer gunItemMeshloaded;
-
     Text UI_GunSaveNameTxt;
 
     int slotNum;
 
-    float starDelay;
+    float startDelay;
     float typeDelay;
 
-    string msg;
     string gunType;
 
     ListCompatibility listC;
@@ -52,7 +49,7 @@ public class GameControl : MonoBehaviour
 
         slotNum = 1;
 
-        starDelay = 0.5f;
+        startDelay = 0.5f;
         typeDelay = 0.01f;
 
         UI_GunSaveNameTxt = GameObject.Find("UI_GunSaveName").GetComponent<Text>();
@@ -216,7 +213,7 @@ public class GameControl : MonoBehaviour
     IEnumerator TypeIn()            //Saveguard UI centered position
     {
 
-        yield return new WaitForSeconds(starDelay);
+        yield return new WaitForSeconds(startDelay);
 
         string msg = ("Your Custom 1911 has been saved");
 
@@ -239,7 +236,7 @@ public class GameControl : MonoBehaviour
 
     IEnumerator TypeIn2()   //Saveguard UI right go position
     {
-        yield return new WaitForSeconds(0.5f);
+        yield return new WaitForSeconds(startDelay);
 
         string msg = ("Custom 1911 Saveguard " +  slotNum.ToString());
 
@@ -379,7 +376,7 @@ public class GameControl : MonoBehaviour
                 {
                     // Prefabs are looked up by saved object name under a Resources "Models"
                     // folder, so a part renamed in the scene after saving will not be found here.
-                    gunItemloaded = Instantiate((GameObject)Resources.Load("Models/" + item, typeof(GameObject)),               
+                    gunItemloaded = Instantiate(Resources.Load("Models/" + item, typeof(GameObject)),               
                         go1911Loaded.transform.position, go1911Loaded.transform.rotation) as GameObject;
                     // Tags are matched by position: the n-th saved name goes with the n-th saved
                     // tag, because Save adds both in the same pass over the children.
@@ -395,7 +392,7 @@ public class GameControl : MonoBehaviour
                     {
                         // Every renderer starts from the default white plastic. Only secondary
                         // renderers get a saved material afterwards.
-                        rend.material = (Material)Resources.Load("Materials/" + "M_Plastic_White_Matt", typeof(Material)) as Material;
+                        rend.material = Resources.Load("Materials/" + "M_Plastic_White_Matt", typeof(Material)) as Material;
                     }
 
                     //set loaded item material
@@ -407,7 +404,7 @@ public class GameControl : MonoBehaviour
                             if (gunItemloaded.gameObject.transform.childCount >= 3)
                             {
                                 gunItemloaded.gameObject.transform.GetChild(2).GetComponent<Renderer>().material =
-                                    (Material)Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
+                                    Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
                                 //light-holder
 
                                 if (gunItemloaded.gameObject.transform.childCount >= 4)
@@ -416,7 +413,7 @@ public class GameControl : MonoBehaviour
                                     // its third child. Save wrote one entry for the Sight either
                                     // way, so the shared index is advanced once, below.
                                     gunItemloaded.gameObject.transform.GetChild(3).GetComponent<Renderer>().material =
-                                        (Material)Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
+                                        Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
                                     //wired
 
                                     if (gunType.Equals("Deto"))
@@ -440,7 +437,7 @@ public class GameControl : MonoBehaviour
                         if (gunItemloaded.tag.Equals("Plug") && listC.laser.Contains(item))
                         {
                             gunItemloaded.gameObject.transform.GetChild(1).GetComponent<Renderer>().material =
-                                    (Material)Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
+                                    Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
 
                             loadedItemSecondMatIndex++;
                         }
@@ -448,7 +445,7 @@ public class GameControl : MonoBehaviour
                         if (gunItemloaded.tag.Equals("RailItem") && listC.laser.Contains(item))
                         {
                             gunItemloaded.gameObject.transform.GetChild(2).GetComponent<Renderer>().material =
-                                    (Material)Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
+                                    Resources.Load("Materials/" + savedItemSecondMat[loadedItemSecondMatIndex], typeof(Material)) as Material;
 
                             loadedItemSecondMatIndex++;
                         }
