@@ -209,7 +209,7 @@ public class GunSelection : MonoBehaviour
 		if (GunName == "COLT1911") 
 		{
 			DeactivateStart ();
-			Gunload1911Tactical ();
+			Gun1911Tactical ();
 		}
 		else if (GunName == "1911Tactical")
 		{
@@ -390,7 +390,7 @@ public class GunSelection : MonoBehaviour
 		else if (GunName == "1911DoubleStack")
 		{
 			DeactivateStart ();
-			Gunload1911Tactical ();
+			Gun1911Tactical ();
 		}
 		else if (GunName == "1911Tactical") 
 		{
@@ -900,7 +900,7 @@ public class GunSelection : MonoBehaviour
 	}
 
 
-	void Gunload1911Tactical()
+	void Gun1911Tactical()
 	{
 		GunName = "1911Tactical";
 		GunType = "1911";
